@@ -84,8 +84,8 @@ public class CatControlScript : MonoBehaviour
 
         // Because the choqueBlast instance puts the camera at a fixed point each frame, shake
         // offsets never build up into drift.
-        camchake();
         Cam_control();
+        camchake();
         RotateZ();
         blast_position();
 
