@@ -119,6 +119,9 @@ public static class escenas
             o.AddComponent<FaceManager>();
         }
         menu();
+        con_componentes<Text>(tipo == 2 ? new[] { "texto_player1", "texto_enemy" } : new[] { "texto_player1", "texto_enemy", "tiempo" });
+        if (tipo == 1)
+            objeto("tutorial", 0f, 500f);
 
         if (tipo != 2)
         {
