@@ -149,6 +149,7 @@ public static class escenas
         }
         if (tipo == 2)
         {
+            objeto("efecto_planeta").AddComponent<ParticleSystem>();
             foreach (var (nombre, x) in new[] { ("JumpButton (1)", 600f), ("JumpButton (2)", 200f) })
             {
                 var boton = objeto(nombre, x, 240f);

@@ -87,6 +87,7 @@ public class CatControlScript : MonoBehaviour
         Cam_control();
         camchake();
         RotateZ();
+        tap_move();
         blast_position();
 
         // Read every frame but applied in FixedUpdate, which may run zero or several times per
