@@ -145,7 +145,6 @@ public class Level1_v2 : MonoBehaviour
         if (en_combate == false)
             return;
 
-
         if (CatControlScript.blast_position10 == true)
             fin_batalla(true);
         else if (CatControlScript.blast_position1 == true)

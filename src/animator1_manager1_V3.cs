@@ -61,9 +61,7 @@ public class animator1_manager1_v3 : MonoBehaviour
         anime_rush_player1 = GameObject.Find("anime_rush_player1");
         gkn_kame_charge5 = GameObject.Find("gkn_kame_charge5");
         player2 = GameObject.Find("player2");
-        // player2 is overwritten with the "player1" object, so every later player2 access changes
-        // player1's sprite; player1 stays unassigned.
-        player2 = GameObject.Find("player1");
+        player1 = GameObject.Find("player1");
         blast_section1 = GameObject.Find("blast_section1");
         blast_section2 = GameObject.Find("blast_section2");
         choqueBlast = GameObject.Find ("choqueBlast");

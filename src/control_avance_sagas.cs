@@ -117,7 +117,7 @@ public class control_avance_sagas : MonoBehaviour
                     Debug.Log("scena 11");        
                     PlayerPrefs.SetInt("Level3_v4_unblocked",1);
                     break;
-                case "Level3_v4_4.":
+                case "Level3_v4_4":
                     Debug.Log("Has completado todos los niveles!!");
                     break;
             }
