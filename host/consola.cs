@@ -64,7 +64,7 @@ public static class consola
             string estado = c switch
             {
                 SpriteRenderer s => $"renderer {(s.enabled ? "on" : "off")} sprite {s.sprite?.name ?? "none"} sortingOrder {s.sortingOrder}",
-                Text x => $"text \"{x.text}\" fontSize {x.fontSize}",
+                Text x => $"text \"{x.text.Replace("\n", "\\n")}\" fontSize {x.fontSize}",
                 Image i => $"colour {i.color}",
                 Animator a => $"animator state {a.state ?? "none"}",
                 AudioSource a => $"audio {(a.isPlaying ? "playing" : "stopped")}",

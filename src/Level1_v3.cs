@@ -230,6 +230,7 @@ public class Level1_v3 : MonoBehaviour
                 // Transformed: the layout goes back and the form's beam is charged at once.
                 etapa_SSJ = 3;
                 tiempo = level3_constants.tiempo_regresivo_SSJ;
+                bandera_tranformar_SSJ_animation = false;
                 fin_transformacion_SSJ = true;
                 animator1_manager1_v3.animcount = 0;
                 enable_gkn_kame_charge = true;

@@ -42,6 +42,7 @@ public class Level1_v3Tests
         salida = ejecutar("wait 3.2");
         Assert.Contains("explotion1: audio plays", salida);
         Assert.InRange(x_choque - antes, 3.5f, 4.5f);
+        Assert.DoesNotContain("gkn_transform1", salida);
 
         salida = ejecutar("wait 15");
         Assert.DoesNotContain("ki_electric_audio: audio stops", salida);
