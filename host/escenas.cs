@@ -161,6 +161,9 @@ public static class escenas
             foreach (var nombre in new[] { "anime_rush_SSJ", "push_boton1", "push_boton2", "molde_barra", "barra_SSJ" })
                 objeto(nombre);
         var control = objeto("Level1_v" + tipo);
+        if (tipo == 1) control.AddComponent<level1_constants>();
+        if (tipo == 2) control.AddComponent<level2_constants>();
+        if (tipo == 3) control.AddComponent<level3_constants>();
         if (tipo == 1) control.AddComponent<Level1_v1>();
         if (tipo == 2) control.AddComponent<Level1_v2>();
         if (tipo == 3) control.AddComponent<Level1_v3>();

@@ -7,18 +7,18 @@ public class Level1_v2Tests
 {
     static float x_choque => t("choqueBlast").position.x;
 
-    static void entrar(string boton, string llave)
+    static string entrar(string boton, string llave)
     {
         abrir("sayan_enemy_selector_menuv1");
         PlayerPrefs.SetInt(llave, 1);
-        ejecutar("wait 0.1", "press " + boton, "wait 4.1");
+        return ejecutar("wait 0.1", "press " + boton, "wait 4.1");
     }
 
     [Fact]
     public void Taps_push_the_clash_and_botonFail_pulls_it()
     {
         // Level2_v2a: hit_level 3 and miss_level 1, each step 0.3, against a CPU of about 1 unit a second.
-        entrar("level2_v1", "Level2_v2_unblocked");
+        Assert.Contains("efecto_planeta: particles play", entrar("level2_v1", "Level2_v2_unblocked"));
         foreach (var (boton, paso) in new[] { ("botonx", 0.9f), ("boton0", 0.9f), ("botonFail", -0.3f) })
         {
             float antes = x_choque;
