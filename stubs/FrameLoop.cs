@@ -30,6 +30,9 @@ namespace UnityEngine
             public double until;
         }
 
+        // Every object of the loaded scene, children after their parent.
+        internal static IEnumerable<GameObject> objects => roots.SelectMany(r => r.Tree());
+
         public static IReadOnlyList<string> Labels => labels;
         public static string ActiveScene => active;
 
@@ -52,14 +55,14 @@ namespace UnityEngine
 
         public static void Step()
         {
-            var behaviours = roots.ToList().SelectMany(r => r.Tree()).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            var behaviours = objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in behaviours.Where(b => !b.started && b.enabled))
             {
                 b.started = true;
                 Call(b, "Start");
             }
             Each(behaviours, "FixedUpdate");
-            foreach (var body in roots.SelectMany(r => r.Tree()).SelectMany(g => g.components.OfType<Rigidbody2D>()))
+            foreach (var body in objects.SelectMany(g => g.components.OfType<Rigidbody2D>()))
                 body.transform.position += new Vector3(body.velocity.x, body.velocity.y) * delta;
             Each(behaviours, "Update");
             foreach (var c in coroutines.ToList())

@@ -67,7 +67,7 @@ namespace UnityEngine
 
         internal IEnumerable<GameObject> Tree() => children.SelectMany(c => c.Tree()).Prepend(this);
 
-        public static GameObject Find(string name) => FrameLoop.roots.SelectMany(r => r.Tree()).FirstOrDefault(g => g.name == name);
+        public static GameObject Find(string name) => FrameLoop.objects.FirstOrDefault(g => g.name == name);
     }
 
     public class Component
@@ -142,7 +142,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => FrameLoop.roots.SelectMany(r => r.Tree()).SelectMany(g => g.components.OfType<Camera>()).FirstOrDefault();
+        public static Camera main => FrameLoop.objects.SelectMany(g => g.components.OfType<Camera>()).FirstOrDefault();
     }
 
     public class Light : Behaviour { }
