@@ -316,11 +316,11 @@ public class animator1_manager : MonoBehaviour
             if (Level1_v1.bandera_initial_kamahame2 == true)
             {
                 // The opening ends when blast_section1 is scaled to about 5.625 on x; this resets
-                // animcount2, the rival's counter, not animcount.
+                // animcount, the player's counter.
                 if (blast_section1.transform.localScale.x >= 5.625001f)
                 {
                     Level1_v1.desplazar_choque_derecha2_initial = false;
-                    animcount2 = 0;
+                    animcount = 0;
                     Level1_v1.bandera_initial_kamahame2 = false;
                 }
             }

@@ -342,7 +342,7 @@ public class animator1_manager1_v3 : MonoBehaviour
     }
     /// <summary>
     /// Opening clash: enemy charge, then player charge, each followed by the beams moving. Re-arms
-    /// animcount2 when the beams reach their limits.
+    /// animcount2 and animcount when the beams reach their limits.
     /// </summary>
     void initial_kamehame()
     {
@@ -419,12 +419,12 @@ public class animator1_manager1_v3 : MonoBehaviour
             }
             if (Level1_v3.bandera_initial_kamahame2 == true)
             {
-                // The player's initial beam counts as done once its scale reaches about 5.625.
-                // Note this resets animcount2, not animcount, so the player latch stays set.
+                // The player's initial beam counts as done once its scale reaches about 5.625,
+                // which re-arms the player latch.
                 if(blast_section1.transform.localScale.x >= 5.625001f)
                 {
                     Level1_v3.desplazar_choque_derecha2_initial = false;
-                    animcount2 = 0;
+                    animcount = 0;
                     Level1_v3.bandera_initial_kamahame2 = false;
                 }
             }

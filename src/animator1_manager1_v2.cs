@@ -289,11 +289,11 @@ public class animator1_manager1_v2 : MonoBehaviour {
 
 
 				// The player's opening attack ends when blast_section1 has grown to about 5.625 on
-				// x. Note that this resets animcount2, not animcount.
+				// x, and animcount is reset so the player can charge again.
 				if (blast_section1.transform.localScale.x >= 5.625001f)
 				{
 					Level1_v2.desplazar_choque_derecha2_initial = false;
-					animcount2 = 0;
+					animcount = 0;
 					Level1_v2.bandera_initial_kamahame2 = false;
 				}
 

@@ -36,6 +36,18 @@ public class BattleFieldTests
         Assert.Equal((false, false, false), (cara("face1"), cara("cellface1"), cara("cellface2")));
     }
 
+    [Theory]
+    [InlineData("level1_v1", "Level1_v2_unblocked")]
+    [InlineData("level1_v2", "Level1_v2_unblocked")]
+    [InlineData("level1_v3", "Level1_v3_unblocked")]
+    public void A_keyboard_push_that_ends_the_players_opening_early_does_not_restart_the_enemy_charge(string boton, string llave)
+    {
+        abrir("sayan_enemy_selector_menuv1");
+        PlayerPrefs.SetInt(llave, 1);
+        var salida = ejecutar("wait 0.1", "press " + boton, "key RightArrow 1", "wait 4");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(salida, "enemy_charge_ball: particles play"));
+    }
+
     [Fact]
     public void Horizontal_axis_moves_the_body_and_Jump_reloads_Level1_v1()
     {
