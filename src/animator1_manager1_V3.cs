@@ -188,6 +188,7 @@ public class animator1_manager1_v3 : MonoBehaviour
             if (Level1_v3.enable_gkn_kame_charge == true && bandera_segunda_animacion == true && timeout_ready == true)
             {
                 Level1_v3.texto_player1 =  string.Empty ;
+                timeout_ready = false;
                 bandera_segunda_animacion = false;
                 bandera_enable_kame_charge = false;
                 if(level3_constants.animacion_number == 0){

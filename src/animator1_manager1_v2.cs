@@ -153,11 +153,10 @@ public class animator1_manager1_v2 : MonoBehaviour {
 			if ((Level1_v2.enable_gkn_kame_charge == true) && bandera_segunda_animacion && timeout_ready) {
 				
 				Level1_v2.texto_player1 = string.Empty ;
+				timeout_ready = false;
 				bandera_segunda_animacion = false;
 				bandera_enable_kame_charge = false;
 				animator1.Play ("gkn_kame_shoot",-1, 0f);
-				// timeout_ready is left true here, so the next sequence that reads it can go ahead
-				// without waiting for a new countdown.
 				gkn_kame_charge5.GetComponent<SpriteRenderer> ().sortingOrder = 0; 
 				anime_rush_player1.transform.position = new Vector3 (-0.3f, -35.8f, 0);
 				bandera_animacion_en_proceso = false;

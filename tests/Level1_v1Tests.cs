@@ -52,6 +52,12 @@ public class Level1_v1Tests
         Assert.Contains("explotion1: audio plays", salida);
         // Five hits of 4 x 0.3, less the CPU push during the 3 s charge.
         Assert.InRange(x_choque - antes_del_disparo, 5.7f, 6f);
+
+        // The shot's countdown is spent: the enemy's counter waits for its own.
+        for (int i = 0; i < 10; i++)
+            pulsar(false);
+        ejecutar("wait 0.05");
+        Assert.Equal(level1_constants.texto_counter_attack_player2, texto("texto_enemy"));
     }
 
     [Fact]

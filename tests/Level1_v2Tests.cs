@@ -75,6 +75,12 @@ public class Level1_v2Tests
         salida = ejecutar("wait 3.1");
         Assert.Contains("explotion1: audio plays", salida);
         Assert.InRange(x_choque - antes, 3f, 4.5f);
+
+        // The shot's countdown is spent: a second counter waits for its own.
+        while (!CatControlScript.blast_position9)
+            ejecutar("press botonx");
+        ejecutar("wait 0.1");
+        Assert.Equal(Level1_v2.texto_counter_attack_player2, texto("texto_enemy"));
     }
 
     [Theory]
