@@ -50,11 +50,11 @@ public class ramdonbotton : MonoBehaviour
 	
 	void Update ()
 	{
-		if(control_listen.botton_presed==true)
+		if(control_listen.botton_presed==true && this.rb.gameObject.name=="stream")
 		{
 			move_stream();
 		}
-		if(inicio_posicion_stream==true)
+		if(inicio_posicion_stream==true && this.rb.gameObject.name=="stream")
 		{
 			inicio_posicion_stream=false;
 			generate_array();
@@ -76,8 +76,7 @@ public class ramdonbotton : MonoBehaviour
 			stream_moved=true;
 		}
 		
-			// counter is increased above only on the "stream" object. On any other instance
-			// counter may be 0 here, and array[-1] would throw.
+			// Update calls this only on the "stream" object, so counter was just increased above.
 			if(array[counter-1]==control_listen.current_botton)
 			{ 
 				button_hit2=1;
