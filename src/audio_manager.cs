@@ -111,6 +111,7 @@ public class audio_manager : MonoBehaviour
             if (gameObject.name == "tap_hit_audio1")
             {
                 tap_sound = false;
+                audio1.Play();
             }
         }
 

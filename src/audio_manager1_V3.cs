@@ -99,8 +99,8 @@ public class audio_manager1_v3 : MonoBehaviour
         {
             if (gameObject.name == "tap_hit_audio1")
             {
-                // The tap flag is consumed without playing anything.
                 tap_sound = false;
+                audio1.Play();
             }
         }
         if (Level1_v3.win_music == true)

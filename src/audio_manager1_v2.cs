@@ -109,6 +109,7 @@ public class audio_manager1_v2 : MonoBehaviour {
 			if(audio1.gameObject.name == "tap_hit_audio1")
 			{
 				tap_sound = false;
+				audio1.Play();
 			}
 		}
 
