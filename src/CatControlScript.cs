@@ -144,7 +144,7 @@ public class CatControlScript : MonoBehaviour
     {
         // Statics keep their values across the reload until Start and the first Update rewrite
         // them.
-        UnityEngine.SceneManagement.SceneManager.LoadScene("Level1_v1");
+        UnityEngine.SceneManagement.SceneManager.LoadScene(level_name);
     }
 
     public void RotateZ()
@@ -237,6 +237,8 @@ public class CatControlScript : MonoBehaviour
                 // player2_face1 stays false while Level1_v1.final_win_flag is set.
                 if (!(Level1_v1.final_win_flag))
                     player2_face1 = true;
+                else
+                    player2_face1 = false;
 
                 Camera.main.transform.position = new Vector3(-14f, -0.72f, -12f);
                
