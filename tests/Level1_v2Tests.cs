@@ -77,7 +77,7 @@ public class Level1_v2Tests
         Assert.InRange(x_choque - antes, 3f, 4.5f);
 
         // The shot's countdown is spent: a second counter waits for its own.
-        while (!CatControlScript.blast_position9)
+        for (int i = 0; i < 60 && !CatControlScript.blast_position9; i++)
             ejecutar("press botonx");
         ejecutar("wait 0.1");
         Assert.Equal(Level1_v2.texto_counter_attack_player2, texto("texto_enemy"));

@@ -44,7 +44,7 @@ public class Level1_v3Tests
         Assert.InRange(x_choque - antes, 3.5f, 4.5f);
         Assert.DoesNotContain("gkn_transform1", salida);
         // The shot's countdown is spent: the enemy's counter waits for its own.
-        while (!CatControlScript.blast_position9)
+        for (int i = 0; i < 60 && !CatControlScript.blast_position9; i++)
             ejecutar("press boton" + int.Parse(GameObject.Find("b" + (ramdonbotton.counter + 1)).GetComponent<SpriteRenderer>().sprite.name.Substring(3)));
         ejecutar("wait 0.1");
         Assert.Equal(level3_constants.texto_counter_attack_player2, texto("texto_enemy"));
