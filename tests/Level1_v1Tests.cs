@@ -8,7 +8,7 @@ public class Level1_v1Tests
     static float x_choque => t("choqueBlast").position.x;
 
     // The symbol the stream asks for now, read from its sprite as a player reads it.
-    static int simbolo() => int.Parse(GameObject.Find("b" + (ramdonbotton.counter + 1)).GetComponent<SpriteRenderer>().sprite.name.Substring(3));
+    internal static int simbolo() => int.Parse(GameObject.Find("b" + (ramdonbotton.counter + 1)).GetComponent<SpriteRenderer>().sprite.name.Substring(3));
 
     static string pulsar(bool acierto) => ejecutar("press boton" + (acierto ? simbolo() : simbolo() % 8 + 1));
 

@@ -45,7 +45,7 @@ public class Level1_v3Tests
         Assert.DoesNotContain("gkn_transform1", salida);
         // The shot's countdown is spent: the enemy's counter waits for its own.
         for (int i = 0; i < 60 && !CatControlScript.blast_position9; i++)
-            ejecutar("press boton" + int.Parse(GameObject.Find("b" + (ramdonbotton.counter + 1)).GetComponent<SpriteRenderer>().sprite.name.Substring(3)));
+            ejecutar("press boton" + Level1_v1Tests.simbolo());
         ejecutar("wait 0.1");
         Assert.Equal(level3_constants.texto_counter_attack_player2, texto("texto_enemy"));
 
@@ -81,7 +81,7 @@ public class Level1_v3Tests
         Assert.Equal((3, 0), (GameObject.Find("player2").GetComponent<SpriteRenderer>().sortingOrder, GameObject.Find("player1").GetComponent<SpriteRenderer>().sortingOrder));
         var salida = "";
         for (int i = 0; i < 60 && !Level1_v3.final_win_flag; i++)
-            salida += ejecutar("press boton" + int.Parse(GameObject.Find("b" + (ramdonbotton.counter + 1)).GetComponent<SpriteRenderer>().sprite.name.Substring(3)));
+            salida += ejecutar("press boton" + Level1_v1Tests.simbolo());
         salida += ejecutar("wait 0.1");
         Assert.True(Level1_v3.final_win_flag);
         Assert.Contains(registro, salida);
