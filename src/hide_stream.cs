@@ -14,7 +14,7 @@ public class hide_stream : MonoBehaviour {
     {
 
         rb = this.GetComponent<Rigidbody2D>();
-            box = base.gameObject.GetComponent<SpriteRenderer>();
+            box = gameObject.GetComponent<SpriteRenderer>();
        
 
     }

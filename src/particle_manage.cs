@@ -17,7 +17,7 @@ public class particle_manage : MonoBehaviour
 	{
 		// Needs a ParticleSystem on the same GameObject; if none is found, Update throws on
 		// particle.gameObject.
-		particle=(ParticleSystem)(this.gameObject.GetComponent("ParticleSystem"));
+		particle=this.gameObject.GetComponent<ParticleSystem>();
 		lose_effect_activado=false;
 	}
 	

@@ -21,7 +21,7 @@ public class particle_manage1_v3 : MonoBehaviour {
 
         // If the object has no ParticleSystem this is null, and the name checks in Update then
         // throw.
-        particle = (ParticleSystem)base.gameObject.GetComponent("ParticleSystem");
+        particle = gameObject.GetComponent<ParticleSystem>();
         // This flag is static, so any instance's Start resets it, even after another instance has
         // already set it.
         lose_effect_activado = false; 

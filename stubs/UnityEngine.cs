@@ -61,7 +61,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
         public T GetComponentInChildren<T>() where T : class => GetComponentsInChildren<T>().FirstOrDefault();
         public T[] GetComponentsInChildren<T>() where T : class => Tree().SelectMany(g => g.components.OfType<T>()).ToArray();
 
@@ -76,7 +75,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string name => gameObject.name;
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
         public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() where T : class => gameObject.GetComponentsInChildren<T>();
     }
