@@ -47,7 +47,6 @@ public class particle_manage : MonoBehaviour
 			{
 				ramdonbotton.button_hit=false;
 				audio_manager.hit_audio=true;
-					Vector3 m = Camera.main.transform.position;
 				particle.Play();
 			}
 			

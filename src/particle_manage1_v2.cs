@@ -53,7 +53,6 @@ public class particle_manage1_v2 : MonoBehaviour
             {
                 ramdonbotton.button_hit = false;
                 audio_manager.hit_audio = true;
-                Vector3 obj1Position = Camera.main.transform.position;
                 particle.Play();
             }
         }

@@ -57,8 +57,6 @@ public class particle_manage1_v3 : MonoBehaviour {
                 // This flag is set for another script to play the hit sound.
                 audio_manager1_v3.hit_audio = true;
 
-                Vector3 pos = Camera.main.transform.position;//posicion de la camara
-
                 particle.Play();//reproducimos la particula
             }
         }
