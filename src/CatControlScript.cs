@@ -22,7 +22,7 @@ public class CatControlScript : MonoBehaviour
     public static float scalex;
     public static float movex;
     public static float cpu_level;
-    public static bool prayer1_face1;
+    public static bool player1_face1;
     public static bool player2_face1;
     public static bool player2_face2;
     public static bool blast_position1;
@@ -231,7 +231,7 @@ public class CatControlScript : MonoBehaviour
             // z -25. Shake starts only past -16.7 or 13.
             if (bar.x < -10.8)
             {
-                prayer1_face1 = false;
+                player1_face1 = false;
                 player2_face2 = false;
 
                 // player2_face1 stays false while Level1_v1.final_win_flag is set.
@@ -251,7 +251,7 @@ public class CatControlScript : MonoBehaviour
             else 
                 if (bar.x > 7.0f)
             {
-                prayer1_face1 = true;
+                player1_face1 = true;
                 player2_face1 = false;
                 player2_face2 = false;
                 chake_value = 0;
@@ -268,7 +268,7 @@ public class CatControlScript : MonoBehaviour
             }
             else
             {
-                prayer1_face1 = false;
+                player1_face1 = false;
                 player2_face1 = false;
                 player2_face2 = false;
                 chake_value = 0;

@@ -26,7 +26,7 @@ public class FaceManager : MonoBehaviour {
         //cara del player
         if (sprite.name == "face1")
         {
-            if (CatControlScript.prayer1_face1)
+            if (CatControlScript.player1_face1)
             {
                 sprite.enabled = true;
             }
