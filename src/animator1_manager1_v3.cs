@@ -232,7 +232,7 @@ public class animator1_manager1_v3 : MonoBehaviour
             }else{
             animator1.Play("gkn_standby", -1, 0f);}
             // Repositions the character and UI (button and bar anchors) for the standby/transform
-            // phase; 406-409 move them back out for the fight.
+            // phase; the end-of-transformation branch moves them back out for the fight.
             gkn_kame_charge5.transform.localPosition = new Vector3(-1.07f, 0.31f, -0.05f);
             push_boton1.transform.localPosition = new Vector3(-292f, -100f, 0.0f);
             push_boton2.transform.localPosition = new Vector3(292f, -100f, 0.0f);
