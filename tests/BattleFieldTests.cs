@@ -3,7 +3,7 @@ using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 using static anfitrion;
 
-// Jobs 8 and 9: the camera zones, shake and faces, and the move and restart controls.
+// The camera zones, shake and faces, and the move and restart controls.
 public class BattleFieldTests
 {
     static bool cara(string nombre) => GameObject.Find(nombre).GetComponent<SpriteRenderer>().enabled;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static anfitrion;
 
-// Job 5: the symbol-stream battle, entered from the selector's level1_v1 button.
+// The symbol-stream battle, entered from the selector's level1_v1 button.
 public class Level1_v1Tests
 {
     static float x_choque => t("choqueBlast").position.x;

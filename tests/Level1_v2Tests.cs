@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static anfitrion;
 
-// Job 6: the tap battle, entered from the selector's level buttons.
+// The tap battle, entered from the selector's level buttons.
 public class Level1_v2Tests
 {
     static float x_choque => t("choqueBlast").position.x;
@@ -45,10 +45,10 @@ public class Level1_v2Tests
             y2.Add(boton2.position.y);
         }
         Assert.True(boton2.eulerAngles.z < 0);
-        Assert.InRange(x1.Min(), 800 * 0.6523f - 3f, 800 * 0.6523f);
-        Assert.InRange(x1.Max(), 800 * 0.86953f, 800 * 0.86953f + 3f);
-        Assert.InRange(y2.Min(), 480 * 0.2083f - 15f, 480 * 0.2083f);
-        Assert.InRange(y2.Max(), 480 * 0.7708f, 480 * 0.7708f + 15f);
+        Assert.InRange(x1.Min(), Screen.width * 0.6523f - 3f, Screen.width * 0.6523f);
+        Assert.InRange(x1.Max(), Screen.width * 0.86953f, Screen.width * 0.86953f + 3f);
+        Assert.InRange(y2.Min(), Screen.height * 0.2083f - 15f, Screen.height * 0.2083f);
+        Assert.InRange(y2.Max(), Screen.height * 0.7708f, Screen.height * 0.7708f + 15f);
     }
 
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static anfitrion;
 
-// Job 7: the transformation battle, entered from the selector's level1_v3 button; with no ad
+// The transformation battle, entered from the selector's level1_v3 button; with no ad
 // ready the interstitial falls through to the level.
 public class Level1_v3Tests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static anfitrion;
 
-// Jobs 1 to 4: the menus, level launch, ad-gated unlocks and saga progress, through the host.
+// The menus, level launch, ad-gated unlocks and saga progress, through the host.
 public class MenuTests
 {
     [Fact]

@@ -3,8 +3,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 10 to 13: each script on a GameObject of its own, run by the frame loop.
-public class SmallJobsTests
+// Scripts that each run on a GameObject of their own, through the frame loop.
+public class StandaloneScriptTests
 {
     static GameObject objeto_solo(string name)
     {
